@@ -397,6 +397,8 @@ namespace Survival
 
             switch (item.type)
             {
+                case Items.ItemType.Map: Game.Instance.inventoryUI.usingButton.SetActive(Mode == InventoryMode.Bag); break;
+
                 case Items.ItemType.Meat: Game.Instance.inventoryUI.usingButton.SetActive(Mode == InventoryMode.Bag); break;
                 case Items.ItemType.Grill: Game.Instance.inventoryUI.usingButton.SetActive(Mode == InventoryMode.Bag); break;
                 case Items.ItemType.Pumpkin: Game.Instance.inventoryUI.usingButton.SetActive(Mode == InventoryMode.Bag); break;

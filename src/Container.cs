@@ -1,0 +1,10 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+namespace Survival
+{
+    public class Container : MonoBehaviour
+    {
+        public Dictionary<Items.ItemType, int> dictionary;
+    }
+}
