@@ -74,24 +74,19 @@ namespace Survival
                 citem.Create(item, this);
                 craftInventory.Add(citem);
             }
-
-            isCraftingInventoryCreated = true;
         }
 
         public int GetPluralItemCount(Items.ItemType type)
         {
-            int count = 0;
-
             foreach (InventoryItem item in this.inventory)
             {
                 if (item.type == type && item.plural)
                 {
-                    count = item.Count;
-                    return count;
+                    return item.Count;
                 }
             }
 
-            return count;
+            return 0;
         }
 
         public void SetPluralItemCount(Items.ItemType type, int count)
@@ -189,8 +184,7 @@ namespace Survival
 
             if (probePos > 16)
             {
-                float height = 450 + 100 * (int)((float)probePos / 4f - 3);
-                float pos = -height * 0.5f;
+                float height = 450 + 100 * (int)(probePos / 4f - 3);
 
                 inventoryUI.bagItemsContainer.sizeDelta = new Vector2(0, height);
 

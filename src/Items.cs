@@ -56,8 +56,7 @@ namespace Survival
                 case ItemType.PumpkinGarden: path = "Inventory/Pics/PumpkinGarden"; break;
             }
 
-            Sprite Sprite = Resources.Load<Sprite>(path);
-            return Sprite;
+            return Resources.Load<Sprite>(path);
         }
     }
 }
