@@ -169,22 +169,22 @@ namespace Survival
 
             inventory.Sort();
 
-            int probePos = 0;
+            int itemPos = 0;
             foreach (var item in inventory)
             {
                 item.ui.rtform.SetParent(inventoryUI.bagItemsContainer);
                 item.ui.rtform.localScale = Vector3.one;
-                item.ui.rtform.anchoredPosition = new Vector2(40 + 90 * (probePos % 4), -80 - 100 * (probePos / 4));
+                item.ui.rtform.anchoredPosition = new Vector2(40 + 90 * (itemPos % 4), -80 - 100 * (itemPos / 4));
 
                 item.ui.selectable = true;
                 item.ui.Unselect();
 
-                ++probePos;
+                ++itemPos;
             }
 
-            if (probePos > 16)
+            if (itemPos > 16)
             {
-                float height = 450 + 100 * (int)(probePos / 4f - 3);
+                float height = 450 + 100 * (int)(itemPos / 4f - 3);
 
                 inventoryUI.bagItemsContainer.sizeDelta = new Vector2(0, height);
 
@@ -314,7 +314,7 @@ namespace Survival
 
             if (_container.dictionary != null)
             {
-                int probePos = 0;
+                int itemPos = 0;
                 foreach (var itemKeyValue in _container.dictionary)
                 {
 
@@ -327,12 +327,12 @@ namespace Survival
 
                     ItemUI.rtform.SetParent(Game.Instance.inventoryUI.containerField);
                     ItemUI.rtform.localScale = Vector3.one;
-                    ItemUI.rtform.anchoredPosition = new Vector2(40 + 90 * (probePos % 3), -80 - 100 * (probePos / 3));
+                    ItemUI.rtform.anchoredPosition = new Vector2(40 + 90 * (itemPos % 3), -80 - 100 * (itemPos / 3));
 
                     ItemUI.selectable = false;
                     ItemUI.Unselect();
 
-                    ++probePos;
+                    ++itemPos;
                 }
             }
 
@@ -422,16 +422,16 @@ namespace Survival
             {
                 if (container.dictionary != null)
                 {
-                    List<Items.ItemType> kvp_list = new List<Items.ItemType>();
+                    List<Items.ItemType> takenTypes = new List<Items.ItemType>();
                     foreach (var kvp in container.dictionary)
                     {
                         SetPluralItemCount(kvp.Key, GetPluralItemCount(kvp.Key) + kvp.Value);
-                        kvp_list.Add(kvp.Key);
+                        takenTypes.Add(kvp.Key);
                     }
 
-                    foreach (var kvp in kvp_list)
+                    foreach (var type in takenTypes)
                     {
-                        container.dictionary.Remove(kvp);
+                        container.dictionary.Remove(type);
                     }
                 }
 

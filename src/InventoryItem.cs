@@ -17,8 +17,8 @@ namespace Survival
 
             sprite = Items.SpriteOfItem(_type);
 
-            GameObject ui = GameObject.Instantiate(Resources.Load<GameObject>("Inventory/InventoryItem"));
-            this.ui = ui.GetComponent<UIItem>();
+            GameObject uiObj = GameObject.Instantiate(Resources.Load<GameObject>("Inventory/InventoryItem"));
+            this.ui = uiObj.GetComponent<UIItem>();
 
             this.ui.sprite.sprite = sprite;
             this.ui.playerInventory = playerInv;

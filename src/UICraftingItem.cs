@@ -72,9 +72,9 @@ namespace Survival
             bool enableCraft = true;
             foreach (var ingredient in ingredients)
             {
-                bool available = ingredient.Check(playerInventory);
+                bool ingredientAvailable = ingredient.Check(playerInventory);
 
-                if (enableCraft) enableCraft = available;
+                if (enableCraft) enableCraft = ingredientAvailable;
             }
 
             available = enableCraft;
